@@ -1,4 +1,5 @@
 using UnityEngine;
+using Ts;
 
 public class s1_MetalCutting : MonoBehaviour {
 	int sheetForm, sheetMove, sheet, drill;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Ts;
 
 /// <summary>
 /// Packing scene. Four computers ride the belt one by one and are dragged into the box. Then a

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Ts;
 
 /// <summary>
 /// Packing scene: two screens are dragged into the box, then the box is dragged onto the truck and
