@@ -58,9 +58,8 @@ public static class Factory
 				Button("presser", station, "Press");
 				break;
 			case 10:
-				Button("home", station, "home");
-				Button("replay", station, "replay");
-				Button("rate", station, "rate");
+				foreach (string message in new[] { "home", "replay", "rate" })
+					Button(message, station, message);
 				Tag("pcs", "screen1", "screen2");
 				for (int i = 1; i <= 2; i++)
 				{
