@@ -31,7 +31,7 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time)
 		{
-			Engine.Schedule(new Engine.Timer { owner = this, method = methodName, due = Engine.time + time });
+			Engine.timers.Add(new Engine.Timer { owner = this, method = methodName, due = Engine.time + time });
 		}
 
 		/// <summary>Runs the routine to its first yield at once; the engine resumes it later.</summary>

@@ -112,11 +112,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Schedule(Timer timer)
-		{
-			timers.Add(timer);
-		}
-
 		/// <summary>Runs a coroutine to its next yield and schedules the rest after its wait.</summary>
 		internal static void Resume(Timer timer)
 		{
