@@ -67,7 +67,11 @@ public class StationTests
 	[Fact]
 	public void BoardCuttingRunsItsThreeStepsInTurn()
 	{
-		Play(2, "tap btn3;tap btn5;wait 3;tap btn1;wait 9");
+		Play(2, "tap btn3;tap btn5;wait 3;tap btn1;wait 7");
+		float before = GameObject.Find("wheel1").transform.eulerAngles.z;
+		Then("wait 0.1");
+		Assert.InRange((before - GameObject.Find("wheel1").transform.eulerAngles.z + 360f) % 360f, 30f, 180f);
+		Then("wait 1.9");
 		AssertAt(0f, 0f, "drill");
 		AssertAt(0f, 0f, "press3");
 		Then("tap btn3;wait 10;tap btn5;wait 6");

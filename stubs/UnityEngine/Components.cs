@@ -57,8 +57,13 @@ namespace UnityEngine
 		Transform parentTransform;
 		readonly List<Transform> children = new List<Transform>();
 		public Vector3 localPosition { get; set; }
-		/// <summary>Degrees, not wrapped, so a turn to -1080 is three turns.</summary>
-		public Vector3 eulerAngles { get; set; }
+		Vector3 angles;
+		/// <summary>Degrees, read back from 0 up to 360 as the engine's are, so a turn to -1080 from any angle spins.</summary>
+		public Vector3 eulerAngles
+		{
+			get { return new Vector3(Wrap(angles.x), Wrap(angles.y), Wrap(angles.z)); }
+			set { angles = value; }
+		}
 		public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
 
 		public Vector3 position
@@ -84,6 +89,11 @@ namespace UnityEngine
 		public Transform GetChild(int index)
 		{
 			return children[index];
+		}
+
+		static float Wrap(float degrees)
+		{
+			return (degrees % 360f + 360f) % 360f;
 		}
 	}
 
