@@ -405,9 +405,9 @@ public class s4_Testing : MonoBehaviour {
 		// the one that was dropped.
 		iTween.MoveTo (obj, iTween.Hash ("x", -3.46f, "y",0.09f,"time", 1f, "easetype", iTween.EaseType.easeOutBounce,"oncomplete","newRam","oncompleteparams",obj,"oncompletetarget",this.gameObject));
 	}
-	void newRam(GameObject abc)
+	void newRam(GameObject part)
 	{
-		iTween.MoveTo (abc, iTween.Hash ("x", -6.57f, "y",0.09f,"delay",0.1f,"time", 1f, "easetype", iTween.EaseType.linear,"oncomplete","changeItem","oncompletetarget",this.gameObject));
+		iTween.MoveTo (part, iTween.Hash ("x", -6.57f, "y",0.09f,"delay",0.1f,"time", 1f, "easetype", iTween.EaseType.linear,"oncomplete","changeItem","oncompletetarget",this.gameObject));
 	}
 	/// <summary>
 	/// Shared completion step for the ram and card swaps. check picks the replacement object, which
@@ -479,9 +479,9 @@ public class s4_Testing : MonoBehaviour {
 	{
 		iTween.MoveTo (obj, iTween.Hash ("x", -3.46f, "y",0.09f,"time", 1f, "easetype", iTween.EaseType.easeOutBounce,"oncomplete","newCard","oncompleteparams",obj,"oncompletetarget",this.gameObject));
 	}
-	void newCard(GameObject abc)
+	void newCard(GameObject part)
 	{
-		iTween.MoveTo (abc, iTween.Hash ("x", -6.57f, "y",0.09f,"delay",0.1f,"time", 1f, "easetype", iTween.EaseType.linear,"oncomplete","changeItem","oncompletetarget",this.gameObject));
+		iTween.MoveTo (part, iTween.Hash ("x", -6.57f, "y",0.09f,"delay",0.1f,"time", 1f, "easetype", iTween.EaseType.linear,"oncomplete","changeItem","oncompletetarget",this.gameObject));
 	}
 	/// <summary>
 	/// Unlike fix, this moves only the camera, so the belt lines and wheels are not started for the
