@@ -96,11 +96,11 @@ public class StationTests
 	[Fact]
 	public void TestingFailsTwiceThenPassesAndTakesTheCover()
 	{
-		string printed = Play(4, PartsToRig + ";drag ram -3.5 0.2;wait 3.5;drag ram 0 0;wait 11.5;"
+		Play(4, PartsToRig + ";drag ram -3.5 0.2;wait 3.5;drag ram 0 0;wait 11.5;"
 			+ "drag card -3.5 0.2;wait 3.5;drag card -0.5 -1;wait 14.5;drag cover 10 0;wait 3");
 		Assert.Equal("ok", GameObject.Find("text").GetComponent<tk2dSprite>().spriteName);
 		Assert.Same(GameObject.Find("computer").transform, GameObject.Find("cover").transform.parent);
-		printed = Then("tap next");
+		string printed = Then("tap next");
 		Assert.Contains("e n d", printed);
 		Assert.EndsWith("LoadLevel 5" + Environment.NewLine, printed);
 	}
@@ -164,9 +164,9 @@ public class StationTests
 	[Fact]
 	public void ScreenFixPressesThenTakesBothStands()
 	{
-		string printed = Play(9, "wait 3;tap presser;wait 7;tap presser;wait 10;drag stand1 0 0;wait 1.5;drag stand2 0 0;wait 2");
+		Play(9, "wait 3;tap presser;wait 7;tap presser;wait 10;drag stand1 0 0;wait 1.5;drag stand2 0 0;wait 2");
 		Assert.Equal(1f, Alpha("stand2a"));
-		printed = Then("tap next");
+		string printed = Then("tap next");
 		Assert.EndsWith("e n d" + Environment.NewLine + "LoadLevel 10" + Environment.NewLine, printed);
 	}
 
